@@ -4,7 +4,7 @@ using Raylib_cs;
 
 namespace VibeDemo
 {
-    class Program
+    partial class Program
     {
         // Game constants
         private static readonly float[] Notes = { 220.0f, 261.63f, 293.66f, 329.63f, 392.0f, 440.0f, 523.25f, 659.25f };
@@ -815,7 +815,7 @@ namespace VibeDemo
                         Vector3 ePos = enemies[i].Position;
                         Color armorCol = enemies[i].Color;
                         Color hullCol = enemies[i].IsRedHostile ? new Color(40, 5, 10, 255) : new Color(20, 15, 35, 255); 
-                        Color detailCol = new Color(armorCol.R, armorCol.G, armorCol.B, 255); 
+                        Color detailCol = new Color(armorCol.R, armorCol.G, armorCol.B, (byte)255); 
 
                         Vector3 fuse = new Vector3(1.2f, 0.5f, 2.8f);
                         Raylib.DrawCube(ePos, fuse.X, fuse.Y, fuse.Z, hullCol);

@@ -45,6 +45,9 @@ namespace VibeDemo
         public Vector3 Velocity;
         public Color Color;
         public bool IsEnemy;
+        /// <summary>
+        /// Inactive shots stay in storage and can be reused.
+        /// </summary>
         public bool IsActive;
     }
 
@@ -61,11 +64,14 @@ namespace VibeDemo
         public Vector3 Position;
         public Vector3 Velocity;
         public Color Color;
+        /// <summary>
+        /// Remaining lifetime; together with MaxLifetime it gives the fraction of life left.
+        /// </summary>
         public float Lifetime;
         public float MaxLifetime;
     }
 
-    class Program
+    partial class Program
     {
     }
 }
