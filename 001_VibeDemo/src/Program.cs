@@ -220,7 +220,7 @@ namespace VibeDemo
 
             // Audio Synthesis Generator State
             float currentTime = 0.0f;
-            short[] audioBuffer = new short[2048];
+            short[] audioBuffer = new short[4096];
             // -1 means "not yet reached". The chase and combat tests below require arrivalTime >
             // 0.
             float arrivalTime = -1.0f; // Time at which the ring sequence ended
