@@ -219,7 +219,7 @@ namespace VibeDemo
             float demoTimer = 0.0f;
 
             // Audio Synthesis Generator State
-            float currentTime = 0.0f;
+            double currentTime = 0.0;
             short[] audioBuffer = new short[4096];
             // -1 means "not yet reached". The chase and combat tests below require arrivalTime >
             // 0.
@@ -265,7 +265,7 @@ namespace VibeDemo
                     {
                         // currentTime advances one sample period per sample, independent of frame
                         // time. This keeps pitch and tempo steady even when frames stutter.
-                        currentTime += 1.0f / sampleRate;
+                        currentTime += 1.0 / sampleRate;
                         
                         // Driving Chiptune Sequencer (125 BPM)
                         float bpm = 125.0f;
@@ -274,12 +274,12 @@ namespace VibeDemo
                         int step = (int)(currentTime / stepTime) % 16;
                         // 0 at the start of a step and nearing 1 at its end. It drives the
                         // per-step decay envelopes.
-                        float stepFrac = (currentTime % stepTime) / stepTime;
+                        float stepFrac = (float)(currentTime % stepTime) / stepTime;
 
                         // Melody Sine Wave
                         float noteMel = Notes[MelodyPattern[step]];
-                        float phaseMel = (2.0f * MathF.PI * noteMel * currentTime);
-                        float sigMel = MathF.Sin(phaseMel);
+                        double phaseMel = (2.0 * Math.PI * noteMel * currentTime);
+                        float sigMel = (float)Math.Sin(phaseMel);
                         // A squared decay gives each melody note a plucked attack that fades
                         // within its 0.12 s step.
                         float envMel = MathF.Pow(1.0f - stepFrac, 2.0f);
@@ -288,7 +288,7 @@ namespace VibeDemo
                         float noteBas = Notes[BassPattern[step]] * 0.5f; // Sub bass
                         // The fractional cycle count yields a 0..1 ramp. Mapping it to -1..1 gives
                         // a sawtooth without storing phase.
-                        float phaseBas = (noteBas * currentTime) % 1.0f;
+                        float phaseBas = (float)((noteBas * currentTime) % 1.0);
                         float sigBas = (2.0f * phaseBas - 1.0f);
                         float envBas = MathF.Pow(1.0f - stepFrac, 1.5f);
 
@@ -301,7 +301,7 @@ namespace VibeDemo
                             // while fading out.
                             float lFrac = 1.0f - (muzzleFlashTimer / 0.12f);
                             float chirpFreq = 1200.0f * (1.0f - lFrac) + 300.0f;
-                            sigLaser = (MathF.Sin(2.0f * MathF.PI * chirpFreq * currentTime) * (1.0f - lFrac)) * 0.3f;
+                            sigLaser = ((float)Math.Sin(2.0 * Math.PI * chirpFreq * currentTime) * (1.0f - lFrac)) * 0.3f;
                         }
 
                         // Dynamic Crash Explosions
@@ -314,8 +314,8 @@ namespace VibeDemo
                             float expFreq = 900.0f * (1.0f - eFrac) + 150.0f;
                             // The product of two fast sines gives a rough pseudo-noise layer
                             // without a random generator, so the audio stays deterministic.
-                            float noise = (MathF.Sin(currentTime * 4000.0f) * MathF.Cos(currentTime * 6000.0f));
-                            sigExp = ((MathF.Sin(2.0f * MathF.PI * expFreq * currentTime) * 0.6f) + (noise * 0.4f)) * MathF.Pow(1.0f - eFrac, 1.5f) * 0.55f;
+                            float noise = (float)(Math.Sin(currentTime * 4000.0) * Math.Cos(currentTime * 6000.0));
+                            sigExp = (((float)Math.Sin(2.0 * Math.PI * expFreq * currentTime) * 0.6f) + (noise * 0.4f)) * MathF.Pow(1.0f - eFrac, 1.5f) * 0.55f;
                         }
 
                         // Combined final mix
