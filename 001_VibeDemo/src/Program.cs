@@ -128,7 +128,7 @@ namespace VibeDemo
                 // road edges.
                 float xSide = (i % 2 == 0) ? -1.0f : 1.0f;
                 float xDist = (14.0f + (i % 5) * 2.5f) * xSide;
-                float zPos = -250.0f - (i * 15.0f);
+                float zPos = -250.0f - (i * 7.5f);
                 // Heights cycle through 10..24 via (i*7)%15. The half-height is used for Y below
                 // so each base rests on the ground.
                 float height = 10.0f + (((i * 7) % 15)); 
