@@ -376,7 +376,7 @@ namespace VibeDemo
                 // ==========================================
                 for (int i = 0; i < 80; i++) {
                     buildings[i].Position.Z += travelSpeed * dt;
-                    if (demoTimer < CityAndCarsEndTime && buildings[i].Position.Z > RingsStartTime) {
+                    if (demoTimer < CityAndCarsEndTime && buildings[i].Position.Z > 20.0f) {
                         buildings[i].Position.Z -= 600.0f; 
                     }
                 }
@@ -402,7 +402,7 @@ namespace VibeDemo
                     cars[i].Position.Z += (travelSpeed + adjustedSpeed * dirMul) * dt;
 
                     if (demoTimer < CityAndCarsEndTime) {
-                        if (cars[i].Position.Z > RingsStartTime) {
+                        if (cars[i].Position.Z > 20.0f) {
                             cars[i].Position.Z -= 250.0f;
                         } else if (cars[i].Position.Z < -230.0f) {
                             // Cars that pull ahead beyond -230 are moved 250 back toward the
@@ -630,7 +630,7 @@ namespace VibeDemo
                         }
 
                         // Prune out of frame baddies
-                        if (enemies[i].Position.Z > RingsStartTime)
+                        if (enemies[i].Position.Z > 20.0f)
                         {
                             enemies[i].IsActive = false;
                         }
@@ -644,7 +644,7 @@ namespace VibeDemo
                     {
                         lasers[i].Position += lasers[i].Velocity * dt;
 
-                        if (lasers[i].Position.Z < -350.0f || lasers[i].Position.Z > RingsEndTime)
+                        if (lasers[i].Position.Z < -350.0f || lasers[i].Position.Z > 30.0f)
                         {
                             lasers[i].IsActive = false;
                         }
@@ -666,7 +666,7 @@ namespace VibeDemo
                                         if (particles[k].Lifetime <= 0.0f)
                                         {
                                             pSpawned++;
-                                            float ang = (float)pSpawned / RingsStartTime * 2.0f * MathF.PI;
+                                            float ang = (float)pSpawned / 20.0f * 2.0f * MathF.PI;
                                             particles[k] = new Particle {
                                                 Position = enemies[j].Position,
                                                 Velocity = new Vector3(MathF.Cos(ang) * 10.0f, MathF.Sin(ang) * 10.0f, -travelSpeed * 0.5f),
