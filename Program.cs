@@ -178,7 +178,7 @@ namespace VibeDemo
             }
 
             // 4. Calculate Spawning Queue Schedule for the 4 Glowing Hoops
-            float totalPassTime = 60.0f; 
+            float ringSpacing = 60.0f; 
             NeonRing[] neonRings = new NeonRing[4];
             Color[] ringColors = { Color.Magenta, Color.Lime, Color.SkyBlue, Color.Gold };
 
@@ -188,7 +188,7 @@ namespace VibeDemo
                 // Rings move +25 per second, so a ring starting at -t*25 reaches Z = 0 exactly at
                 // t. At that moment its X/Y equal the ship's, so the ship flies through the
                 // centre.
-                float targetHitTime = RingsStartTime + i * (totalPassTime / travelSpeed); 
+                float targetHitTime = RingsStartTime + i * (ringSpacing / travelSpeed); 
                 // For example, the first ring starts at Z = -500 and the last at Z = -680.
                 float startZ = -targetHitTime * travelSpeed;
 
@@ -464,7 +464,7 @@ namespace VibeDemo
                         {
                             // Pushes the ring back 240, four spacings of 60, from about +15 to
                             // about -225. It arrives again roughly 9.6 s later.
-                            neonRings[i].Position.Z -= (4.0f * totalPassTime);
+                            neonRings[i].Position.Z -= (4.0f * ringSpacing);
                             neonRings[i].IsActive = true;
                             
                             // -Z/travelSpeed is the seconds until this ring reaches Z = 0. The
