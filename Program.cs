@@ -15,8 +15,8 @@ namespace VibeDemo
         private const float ShipWingSpan = 4.2f;
 
         // Neon ring constants
-        private const float RingInnerRadius = 2.3999999f;
-        private const float RingOuterRadius = 2.7499998f;
+        private const float RingInnerRadius = 2.4f;
+        private const float RingOuterRadius = 2.75f;
         
         // Demo and transition constants
         private const float DemoDuration = 110.0f; 
