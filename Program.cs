@@ -100,7 +100,7 @@ namespace VibeDemo
                 Projection = CameraProjection.Perspective
             };
 
-            // 1. Extended Parallax Starry Sky
+            // Starry sky
             Vector3[] stars = new Vector3[200];
             // Star positions come from i alone, so the sky is identical on every run. X spans
             // ±120, Y spans 10..79 and Z runs from -10 back to about -189.
@@ -113,7 +113,7 @@ namespace VibeDemo
                 );
             }
 
-            // 2. Populate Global Cityscape
+            // City buildings
             float travelSpeed = 25.0f;
             Building[] buildings = new Building[80];
             Color[] winColors1 = { Color.White, Color.Yellow, Color.Black };
@@ -151,7 +151,7 @@ namespace VibeDemo
                 };
             }
 
-            // 3. Traffic in All Lanes (& 1:1 Ahead-of-Time Slowdown Matching)
+            // Traffic in all four lanes
             Car[] cars = new Car[20];
             int carIdx = 0;
             for (int lane = 0; lane < 4; lane++)
@@ -177,7 +177,7 @@ namespace VibeDemo
                 }
             }
 
-            // 4. Calculate Spawning Queue Schedule for the 4 Glowing Hoops
+            // Schedule of the four rings
             float ringSpacing = 60.0f; 
             NeonRing[] neonRings = new NeonRing[4];
             Color[] ringColors = { Color.Magenta, Color.Lime, Color.SkyBlue, Color.Gold };
@@ -205,7 +205,7 @@ namespace VibeDemo
             const int MaxExplosionParticles = 150;
             Particle[] particles = new Particle[MaxExplosionParticles];
 
-            // 5. Combat Pool Arrays
+            // Enemy and laser pools
             EnemyShip[] enemies = new EnemyShip[10];
             // Pool slots are reused. IsActive false marks a slot as free for spawning.
             for (int i = 0; i < 10; i++) enemies[i].IsActive = false;
@@ -257,7 +257,7 @@ namespace VibeDemo
                 }
 
                 // ==========================================
-                // A. SYNTHESIZER GENERATOR
+                // SOUNDTRACK SYNTHESIZER
                 // ==========================================
                 if (Raylib.IsAudioStreamProcessed(stream))
                 {
@@ -338,7 +338,7 @@ namespace VibeDemo
                 }
 
                 // ==========================================
-                // B. DYNAMIC TETHER-LOCKED CAMERA MECHANICS
+                // CAMERA FOLLOWING THE SHIP
                 // ==========================================
                 Vector2 shipPos2D = GetShipPositionAtTime(demoTimer);
                 float shipX = shipPos2D.X;
@@ -372,7 +372,7 @@ namespace VibeDemo
                 }
 
                 // ==========================================
-                // C. DYNAMIC CYCLING CITY & TRAFFIC
+                // CYCLING CITY AND TRAFFIC
                 // ==========================================
                 for (int i = 0; i < 80; i++) {
                     buildings[i].Position.Z += travelSpeed * dt;
@@ -413,7 +413,7 @@ namespace VibeDemo
                 }
 
                 // ==========================================
-                // D. 4 GLOWING RINGS PASS CHAIN
+                // RING PASSES
                 // ==========================================
                 bool ringsActive = false;
                 for (int i = 0; i < 4; i++)
@@ -483,10 +483,10 @@ namespace VibeDemo
                 }
 
                 // ==========================================
-                // E. TRIGGER SEQUENCES: CHASE & COMBAT
+                // CHASE AND COMBAT
                 // ==========================================
 
-                // SECTION 1: Chase (10s to 28s after arrival)
+                // The rings are over once none is active; the chase and combat are timed from then
                 if (!ringsActive && arrivalTime < 0.0f && demoTimer > RingsStartTime)
                 {
                     arrivalTime = demoTimer;
@@ -694,7 +694,7 @@ namespace VibeDemo
                 }
 
                 // ==========================================
-                // F. RENDERING PIPELINE
+                // RENDERING
                 // ==========================================
                 Raylib.BeginDrawing();
                 Raylib.ClearBackground(new Color(5, 5, 30, 255));
@@ -726,7 +726,7 @@ namespace VibeDemo
                     Raylib.DrawSphere(stars[i], 0.25f, Raylib.ColorAlpha(Color.White, (shimmer * 0.8f) + 0.2f));
                 }
 
-                // 1. Ground plane
+                // Ground plane and road
                 Raylib.DrawPlane(new Vector3(0,0,-50), new Vector2(200,200), new Color(10, 6, 24, 255));
                 // Offset 0..10 matches the 10-unit dash spacing. It repeats every 0.4 s, so the
                 // markings appear to scroll endlessly.
@@ -751,7 +751,7 @@ namespace VibeDemo
                         Raylib.DrawLine3D(new Vector3(x, 0.05f, -250.0f), new Vector3(x, 0.05f, 20.0f), Color.DarkPurple);
                 }
 
-                // 2. Buildings
+                // Buildings
                 for (int i = 0; i < 80; i++) {
                     Building b = buildings[i];
                     // Only buildings in this Z band are drawn. Recycled buildings waiting far back
@@ -791,7 +791,7 @@ namespace VibeDemo
                     }
                 }
 
-                // 3. Neon Cars
+                // Cars
                 for (int i = 0; i < 20; i++) {
                     if (cars[i].Position.Z > -300.0f && cars[i].Position.Z < 25.0f) {
                         Color carCol = cars[i].IsHeadingForward ? Color.RayWhite : Color.Red; 
@@ -800,7 +800,7 @@ namespace VibeDemo
                     }
                 }
 
-                // 4. Dissolving Closing Portal Rings
+                // Rings
                 for (int i = 0; i < 4; i++) {
                     if (neonRings[i].IsActive && neonRings[i].Position.Z > -350.0f) {
                         // Hoops fade in from alpha 0 at Z = -350 to fully opaque at Z = -200.
@@ -809,7 +809,7 @@ namespace VibeDemo
                     }
                 }
 
-                // 5. Enemy Ships (Blue in Chase / Red hostiles in Combat)
+                // Enemy ships (blue in the chase, red in combat)
                 for (int i = 0; i < 10; i++) {
                     if (enemies[i].IsActive) {
                         Vector3 ePos = enemies[i].Position;
@@ -838,7 +838,7 @@ namespace VibeDemo
                     }
                 }
 
-                // 6. Orbital Neon Laser Shots
+                // Lasers
                 for (int i = 0; i < MaxLasers; i++) {
                     if (lasers[i].IsActive) {
                         Vector3 headPos = lasers[i].Position;
@@ -850,7 +850,7 @@ namespace VibeDemo
                     }
                 }
 
-                // 7. Explosion Debris and Magenta data particle streaks
+                // Explosion particles
                 for (int i = 0; i < MaxExplosionParticles; i++) {
                     if (particles[i].Lifetime > 0.0f) {
                         float frac = particles[i].Lifetime / particles[i].MaxLifetime;
@@ -863,7 +863,7 @@ namespace VibeDemo
                     }
                 }
 
-                // 8. Player Semi-Truck
+                // Player ship
                 Color shipPlate = new Color(190, 195, 205, 255);
                 Color shipBorder = new Color(240, 245, 255, 255);
 
@@ -903,7 +903,7 @@ namespace VibeDemo
                 Raylib.EndMode3D();
 
                 // ==========================================
-                // G. UI HUD READOUTS
+                // HUD
                 // ==========================================
                 Raylib.DrawText("Neon City Blocks", 30, 30, 36, Color.Magenta);
                 Raylib.DrawText("by DRAMEVEX", 30, 70, 24, Color.RayWhite);
